@@ -1,0 +1,233 @@
+using System;
+using System.IO;
+using iTextSharp;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using System.Collections;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography.Pkcs;
+using FO.Utilities.Interfaces;
+using FO.Utilities.Entities;
+using System.Windows.Forms;
+using Org.BouncyCastle.X509;
+using System.Security;
+using System.Security.Permissions;
+using X509Certificate = Org.BouncyCastle.X509.X509Certificate;
+
+namespace FO.Data
+{
+    public class PdfFileData : IPdfFile
+    {
+        MetaData IPdfFile.GetMetadata(string systemFilePath, out bool isSigned)
+        {
+            PdfReader reader = new PdfReader(systemFilePath);
+
+            MetaData metadata = new MetaData();
+            metadata.Info = reader.Info;
+            isSigned = this.isSigned(reader);
+
+            reader.Close();
+
+            return metadata;
+        }
+
+        bool IPdfFile.Sign(string inputBase64File, out string outputBase64File, DigitalCertificate digitalCertificate, DigitalSign digitalSign, MetaData metadata, TextBox textBoxDebug, PositionEnum positionEnum, Form formObject, string llx, string lly, string urx, string ury)
+        {
+            Boolean signed = false;
+            String _outputBase64File = String.Empty;
+
+            try
+            {
+
+                updateDebug(textBoxDebug, "Creando archivos temporales.");
+                byte[] arrayOfBytes = null;
+                FO.Utilities.File.DecodeWithString(inputBase64File, out arrayOfBytes);
+                MemoryStream inputStream = new MemoryStream(arrayOfBytes, 0, arrayOfBytes.Length);
+                MemoryStream outputStream = new MemoryStream();
+
+                updateDebug(textBoxDebug, "Leyendo archivo.");
+                PdfReader reader = new PdfReader(inputStream);
+                updateDebug(textBoxDebug, "Archivo leído.");
+
+                updateDebug(textBoxDebug, "Preparando firma.");
+                PdfStamper stamper = PdfStamper.CreateSignature(reader, outputStream, '\0', null, true);
+
+                updateDebug(textBoxDebug, "Actualizando metadatos.");
+                stamper.MoreInfo = (Hashtable)metadata.Info;
+                stamper.XmpMetadata = this.getStreamedMetaData(metadata);
+
+                PdfSignatureAppearance signatureAppearance = stamper.SignatureAppearance;
+                signatureAppearance.SignatureGraphic = this.getEncodeStamp(); ;
+
+
+                if (digitalSign.Visible)
+                    signatureAppearance.SetVisibleSignature(new Rectangle(float.Parse(llx), float.Parse(lly), float.Parse(urx), float.Parse(ury)), 1, null);
+
+
+                //Configuar la firma
+                signatureAppearance.SignDate = System.DateTime.Now;
+
+                new StorePermission(PermissionState.Unrestricted).Assert();
+                updateDebug(textBoxDebug, "Obteniendo certificado desde el almacén de certificados.");
+                X509Certificate2 digitalCertificateNet = DigitalCertificateManager.GetCertificateBySerialNumber(digitalCertificate.SerialNumber);
+                X509Certificate[] chain = DigitalCertificateManager.GetCertificateChainByCertificate(digitalCertificateNet);
+                CodeAccessPermission.RevertAssert();
+
+                new FileIOPermission(PermissionState.Unrestricted).Assert();
+                signatureAppearance.SetCrypto(null, chain, null, null);
+                signatureAppearance.Reason = digitalSign.Reason;
+                signatureAppearance.Location = digitalSign.Location;
+                signatureAppearance.Contact = digitalSign.Contact;
+
+                signatureAppearance.Acro6Layers = true;
+
+                signatureAppearance.Render = PdfSignatureAppearance.SignatureRender.GraphicAndDescription;
+
+                PdfSignature dic = new PdfSignature(PdfName.ADOBE_PPKMS, PdfName.ADBE_PKCS7_SHA1);
+                dic.Date = new PdfDate(signatureAppearance.SignDate);
+
+                String nameCertificate = digitalCertificate.Name;
+                dic.Name = nameCertificate;
+
+                if (null != signatureAppearance.Reason)
+                    dic.Reason = signatureAppearance.Reason;
+                if (null != signatureAppearance.Location)
+                    dic.Location = signatureAppearance.Location;
+
+                signatureAppearance.CryptoDictionary = dic;
+
+                int contentEstimated = 4000;
+                Hashtable exc = new Hashtable();
+                exc[PdfName.CONTENTS] = contentEstimated * 2 + 2;
+                signatureAppearance.PreClose(exc);
+                CodeAccessPermission.RevertAssert();
+
+                new KeyContainerPermission(PermissionState.Unrestricted).Assert();
+                HashAlgorithm sha = new SHA1CryptoServiceProvider();
+
+                System.IO.Stream data = signatureAppearance.RangeStream;
+                int read = 0;
+                byte[] buff = new byte[8192];
+                while ((read = data.Read(buff, 0, 8192)) > 0)
+                {
+                    sha.TransformBlock(buff, 0, read, buff, 0);
+                }
+                sha.TransformFinalBlock(buff, 0, 0);
+                byte[] pk = sha.Hash;
+                CodeAccessPermission.RevertAssert();
+                new SecurityPermission(PermissionState.Unrestricted).Assert();
+                byte[] ocsp = SignMsg(pk, digitalCertificateNet, false);
+                formObject.Focus();
+                formObject.FindForm().Focus();
+                CodeAccessPermission.RevertAssert();
+                updateDebug(textBoxDebug, "Firmando documento");
+                new FileIOPermission(PermissionState.Unrestricted).Assert();
+                byte[] paddedSig = new byte[contentEstimated];
+
+                PdfDictionary dic2 = new PdfDictionary();
+
+                System.Array.Copy(ocsp, 0, paddedSig, 0, ocsp.Length);
+
+                dic2.Put(PdfName.CONTENTS, new PdfString(paddedSig).SetHexWriting(true));
+
+                updateDebug(textBoxDebug, "Guardando documento.");
+                signatureAppearance.Close(dic2);
+                updateDebug(textBoxDebug, String.Empty);
+                updateDebug(textBoxDebug, "Proceso de firmado finalizado satisfactoriamente.");
+
+                reader.Close();
+                inputStream.Flush();
+                inputStream.Close();
+
+                _outputBase64File = FO.Utilities.File.EncodeStreamToString(outputStream);
+
+                outputStream.Close();
+                inputStream.Dispose();
+                outputStream.Dispose();
+                signed = true;
+
+                CodeAccessPermission.RevertAssert();
+            }
+            catch (Exception ex)
+            {
+                updateDebug(textBoxDebug, ex.Message);
+            }
+
+            outputBase64File = _outputBase64File;
+
+            return signed;
+        }
+
+        private iTextSharp.text.Image getEncodeStamp()
+        {
+            iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance(FO.Utilities.File.EncodeStampImageByte());
+            return img;
+        }
+
+        private Boolean isSigned(PdfReader reader)
+        {
+            Boolean signed = false;
+            AcroFields fields = reader.AcroFields;
+            ArrayList names = fields.GetSignatureNames();
+
+            if (names.Count > 0)
+                signed = true;
+
+            return signed;
+        }
+
+        static byte[] SignMsg(byte[] msg, X509Certificate2 signerCert, bool detached)
+        {
+            // Place message in a ContentInfo object.
+            // This is required to build a SignedCms object.
+            ContentInfo contentInfo = new ContentInfo(msg);
+
+            // Instantiate SignedCms object with the ContentInfo above.
+            // Has default SubjectIdentifierType IssuerAndSerialNumber.
+            SignedCms signedCms = new SignedCms(contentInfo, detached);
+
+            // Formulate a CmsSigner object for the signer.
+            CmsSigner cmsSigner = new CmsSigner(signerCert);
+            cmsSigner.IncludeOption = X509IncludeOption.EndCertOnly;
+
+            // Sign the CMS/PKCS #7 message. The second argument is
+            // needed to ask for the pin.
+            new KeyContainerPermission(PermissionState.Unrestricted).Assert();    
+            signedCms.ComputeSignature(cmsSigner, false);
+            CodeAccessPermission.RevertAssert();
+            // Encode the CMS/PKCS #7 message.
+            return signedCms.Encode();
+        }
+
+        #region "Metodos Privados"
+
+        private void updateDebug(TextBox textBoxDebug, String message)
+        {
+            System.Windows.Forms.Application.DoEvents();
+            textBoxDebug.AppendText(message + Environment.NewLine);
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        private byte[] getStreamedMetaData(MetaData metadata)
+        {
+            MemoryStream xmpStream = new MemoryStream();
+            iTextSharp.text.xml.xmp.XmpWriter xmp = new iTextSharp.text.xml.xmp.XmpWriter(xmpStream, (Hashtable)metadata.Info);
+            xmp.Close();
+
+            byte[] streamPublictaion = xmpStream.ToArray();
+
+            return streamPublictaion;
+        }
+
+        private Boolean isNumeric(String stringValue)
+        {
+            long result = 0;
+            Boolean isaNumber = long.TryParse(stringValue, out result);
+
+            return isaNumber;
+        }
+
+        #endregion
+    }
+}
