@@ -4,6 +4,8 @@ using iTextSharp;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Collections;
+using System.Collections.Generic;
+using System.util;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Pkcs;
@@ -24,7 +26,7 @@ namespace FO.Data
             PdfReader reader = new PdfReader(systemFilePath);
 
             MetaData metadata = new MetaData();
-            metadata.Info = reader.Info;
+            metadata.Info = new Hashtable((IDictionary)reader.Info);
             isSigned = this.isSigned(reader);
 
             reader.Close();
@@ -54,7 +56,7 @@ namespace FO.Data
                 PdfStamper stamper = PdfStamper.CreateSignature(reader, outputStream, '\0', null, true);
 
                 updateDebug(textBoxDebug, "Actualizando metadatos.");
-                stamper.MoreInfo = (Hashtable)metadata.Info;
+                stamper.MoreInfo = toInfoDictionary(metadata.Info);
                 stamper.XmpMetadata = this.getStreamedMetaData(metadata);
 
                 PdfSignatureAppearance signatureAppearance = stamper.SignatureAppearance;
@@ -84,7 +86,7 @@ namespace FO.Data
 
                 signatureAppearance.Render = PdfSignatureAppearance.SignatureRender.GraphicAndDescription;
 
-                PdfSignature dic = new PdfSignature(PdfName.ADOBE_PPKMS, PdfName.ADBE_PKCS7_SHA1);
+                PdfSignature dic = new PdfSignature(PdfName.AdobePpkms, PdfName.AdbePkcs7Sha1);
                 dic.Date = new PdfDate(signatureAppearance.SignDate);
 
                 String nameCertificate = digitalCertificate.Name;
@@ -98,8 +100,8 @@ namespace FO.Data
                 signatureAppearance.CryptoDictionary = dic;
 
                 int contentEstimated = 4000;
-                Hashtable exc = new Hashtable();
-                exc[PdfName.CONTENTS] = contentEstimated * 2 + 2;
+                NullValueDictionary<PdfName, int> exc = new NullValueDictionary<PdfName, int>();
+                exc[PdfName.Contents] = contentEstimated * 2 + 2;
                 signatureAppearance.PreClose(exc);
                 CodeAccessPermission.RevertAssert();
 
@@ -129,7 +131,7 @@ namespace FO.Data
 
                 System.Array.Copy(ocsp, 0, paddedSig, 0, ocsp.Length);
 
-                dic2.Put(PdfName.CONTENTS, new PdfString(paddedSig).SetHexWriting(true));
+                dic2.Put(PdfName.Contents, new PdfString(paddedSig).SetHexWriting(true));
 
                 updateDebug(textBoxDebug, "Guardando documento.");
                 signatureAppearance.Close(dic2);
@@ -169,7 +171,7 @@ namespace FO.Data
         {
             Boolean signed = false;
             AcroFields fields = reader.AcroFields;
-            ArrayList names = fields.GetSignatureNames();
+            IList<string> names = fields.GetSignatureNames();
 
             if (names.Count > 0)
                 signed = true;
@@ -212,12 +214,21 @@ namespace FO.Data
         private byte[] getStreamedMetaData(MetaData metadata)
         {
             MemoryStream xmpStream = new MemoryStream();
-            iTextSharp.text.xml.xmp.XmpWriter xmp = new iTextSharp.text.xml.xmp.XmpWriter(xmpStream, (Hashtable)metadata.Info);
+            iTextSharp.text.xml.xmp.XmpWriter xmp = new iTextSharp.text.xml.xmp.XmpWriter(xmpStream, toInfoDictionary(metadata.Info));
             xmp.Close();
 
             byte[] streamPublictaion = xmpStream.ToArray();
 
             return streamPublictaion;
+        }
+
+        private INullValueDictionary<String, String> toInfoDictionary(Hashtable info)
+        {
+            NullValueDictionary<String, String> infoDictionary = new NullValueDictionary<String, String>();
+            foreach (DictionaryEntry entry in info)
+                infoDictionary[(String)entry.Key] = (String)entry.Value;
+
+            return infoDictionary;
         }
 
         private Boolean isNumeric(String stringValue)

@@ -1,6 +1,6 @@
 namespace FO.Utilities.Entities
 {
-    public class DigitalSign
+    public partial class DigitalSign
     {
         private string _Reason;
         private string _Contact;
