@@ -21,7 +21,7 @@ namespace FO.PDF.SignerActiveX
 	/// </summary>
 	public class FormMain : System.Windows.Forms.Form
 	{
-        private const string _Url = "http://signing.example/Service.asmx";
+        private static readonly string _Url = Properties.Settings.Default.FO_PDF_SignerActiveX_Service_Service;
 		
 		#region "Variables"
 
