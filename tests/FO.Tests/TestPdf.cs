@@ -6,6 +6,9 @@ using FO.Utilities.Entities;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 
+// Windows Forms under Mono wants one test at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace FO.Tests
 {
     // What the tests share: a PDF made here and the test certificate that .ci/run puts into the store.
