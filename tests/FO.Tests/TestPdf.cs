@@ -37,7 +37,7 @@ namespace FO.Tests
         public static string WriteTemp(string base64)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
-            File.WriteAllBytes(path, Convert.FromBase64String(base64));
+            FO.Utilities.File.DecodeWithString(path, base64);
             return path;
         }
     }
