@@ -86,7 +86,7 @@ namespace FO.Data
 
                 signatureAppearance.Render = PdfSignatureAppearance.SignatureRender.GraphicAndDescription;
 
-                PdfSignature dic = new PdfSignature(PdfName.AdobePpkms, PdfName.AdbePkcs7Sha1);
+                PdfSignature dic = new PdfSignature(PdfName.AdobePpkms, PdfName.AdbePkcs7Detached);
                 dic.Date = new PdfDate(signatureAppearance.SignDate);
 
                 String nameCertificate = digitalCertificate.Name;
@@ -106,20 +106,19 @@ namespace FO.Data
                 CodeAccessPermission.RevertAssert();
 
                 new KeyContainerPermission(PermissionState.Unrestricted).Assert();
-                HashAlgorithm sha = new SHA1CryptoServiceProvider();
+                MemoryStream content = new MemoryStream();
 
                 System.IO.Stream data = signatureAppearance.RangeStream;
                 int read = 0;
                 byte[] buff = new byte[8192];
                 while ((read = data.Read(buff, 0, 8192)) > 0)
                 {
-                    sha.TransformBlock(buff, 0, read, buff, 0);
+                    content.Write(buff, 0, read);
                 }
-                sha.TransformFinalBlock(buff, 0, 0);
-                byte[] pk = sha.Hash;
+                byte[] pk = content.ToArray();
                 CodeAccessPermission.RevertAssert();
                 new SecurityPermission(PermissionState.Unrestricted).Assert();
-                byte[] ocsp = SignMsg(pk, digitalCertificateNet, false);
+                byte[] ocsp = SignMsg(pk, digitalCertificateNet, true);
                 formObject.Focus();
                 formObject.FindForm().Focus();
                 CodeAccessPermission.RevertAssert();
@@ -192,6 +191,7 @@ namespace FO.Data
             // Formulate a CmsSigner object for the signer.
             CmsSigner cmsSigner = new CmsSigner(signerCert);
             cmsSigner.IncludeOption = X509IncludeOption.EndCertOnly;
+            cmsSigner.DigestAlgorithm = new Oid("2.16.840.1.101.3.4.2.1"); // SHA-256
 
             // Sign the CMS/PKCS #7 message. The second argument is
             // needed to ask for the pin.

@@ -57,6 +57,8 @@ namespace FO.Tests
             bool valid;
             Assert.Equal(new float[] { 450, 50, 600, 100 }, signatureRectangle(signed, out valid));
             Assert.True(valid);
+            PdfReader reader = new PdfReader(Convert.FromBase64String(signed));
+            Assert.Equal("SHA256", reader.AcroFields.VerifySignature(reader.AcroFields.GetSignatureNames().Single()).GetHashAlgorithm());
         }
 
         [Fact]
