@@ -68,6 +68,8 @@ namespace FO.Tests
             MetaData metadata = FactoryBusiness.GetPdfFileBusiness().GetMetadata(TestPdf.WriteTemp(TestPdf.MakeBase64()), out isSigned);
             Assert.False(isSigned);
             Assert.Equal("Documento de prueba", metadata.Title);
+            metadata.Title = "Contrato";
+            Assert.Equal("Contrato", metadata.Title);
         }
 
         [Theory]

@@ -20,7 +20,7 @@ namespace FO.Utilities.Entities
             }
             set
             {
-                Info.Add("Author", value);
+                Info["Author"] = value;
             }
         }
 
@@ -32,7 +32,7 @@ namespace FO.Utilities.Entities
             }
             set
             {
-                Info.Add("Title", value);
+                Info["Title"] = value;
             }
         }
 
@@ -45,7 +45,7 @@ namespace FO.Utilities.Entities
             }
             set
             {
-                Info.Add("Subject", value);
+                Info["Subject"] = value;
             }
         }
 
@@ -57,7 +57,7 @@ namespace FO.Utilities.Entities
             }
             set
             {
-                Info.Add("Keywords", value);
+                Info["Keywords"] = value;
             }
         }
 
@@ -69,7 +69,7 @@ namespace FO.Utilities.Entities
             }
             set
             {
-                Info.Add("Creator", value);
+                Info["Creator"] = value;
             }
         }
 
@@ -81,7 +81,7 @@ namespace FO.Utilities.Entities
             }
             set
             {
-                Info.Add("Producer", value);
+                Info["Producer"] = value;
             }
         }
     }
