@@ -86,8 +86,9 @@ namespace FO.PDF.SignerActiveX
             // Next open up InprocServer32
             Microsoft.Win32.RegistryKey inprocServer32 = k.OpenSubKey("InprocServer32", true);
 
-            // And delete the CodeBase key, again not throwing if missing
-            k.DeleteSubKey("CodeBase", false);
+            // And delete the CodeBase value, again not throwing if missing
+            inprocServer32.DeleteValue("CodeBase", false);
+            inprocServer32.Close();
 
             // Finally close the key
             k.Close();
