@@ -23,11 +23,11 @@ namespace FO.Tests
                 return FactoryBusiness.GetPdfFileBusiness().Sign(inputBase64, out outputBase64, TestPdf.Signer(), digitalSign, metadata, textBox, PositionEnum.BottomLeft, form, llx, lly, urx, ury);
         }
 
-        private static float[] signatureRectangle(string signedBase64, out bool valid)
+        private static float[] signatureRectangle(string signedBase64, out PdfPkcs7 signature)
         {
             PdfReader reader = new PdfReader(Convert.FromBase64String(signedBase64));
             string name = reader.AcroFields.GetSignatureNames().Single();
-            valid = reader.AcroFields.VerifySignature(name).Verify();
+            signature = reader.AcroFields.VerifySignature(name);
             float[] position = reader.AcroFields.GetFieldPositions(name);
             reader.Close();
             return position.Skip(1).Take(4).ToArray();
@@ -54,11 +54,10 @@ namespace FO.Tests
             Assert.Equal("Autora de prueba", metadata.Author);
             Assert.Equal("Contrato", metadata.Title);
 
-            bool valid;
-            Assert.Equal(new float[] { 450, 50, 600, 100 }, signatureRectangle(signed, out valid));
-            Assert.True(valid);
-            PdfReader reader = new PdfReader(Convert.FromBase64String(signed));
-            Assert.Equal("SHA256", reader.AcroFields.VerifySignature(reader.AcroFields.GetSignatureNames().Single()).GetHashAlgorithm());
+            PdfPkcs7 signature;
+            Assert.Equal(new float[] { 450, 50, 600, 100 }, signatureRectangle(signed, out signature));
+            Assert.True(signature.Verify());
+            Assert.Equal("SHA256", signature.GetHashAlgorithm());
         }
 
         [Fact]
@@ -80,8 +79,8 @@ namespace FO.Tests
             TextBox textBox = new TextBox();
             string signed;
             Assert.True(sign(TestPdf.MakeBase64(), out signed, textBox, llx, lly, urx, ury), textBox.Text);
-            bool valid;
-            Assert.Equal(expected, signatureRectangle(signed, out valid));
+            PdfPkcs7 signature;
+            Assert.Equal(expected, signatureRectangle(signed, out signature));
         }
 
         [Fact]
