@@ -60,7 +60,7 @@ namespace FO.Data
                 stamper.XmpMetadata = this.getStreamedMetaData(metadata);
 
                 PdfSignatureAppearance signatureAppearance = stamper.SignatureAppearance;
-                signatureAppearance.SignatureGraphic = this.getEncodeStamp(); ;
+                signatureAppearance.SignatureGraphic = this.getEncodeStamp();
 
 
                 if (digitalSign.Visible)
@@ -89,8 +89,7 @@ namespace FO.Data
                 PdfSignature dic = new PdfSignature(PdfName.AdobePpkms, PdfName.AdbePkcs7Detached);
                 dic.Date = new PdfDate(signatureAppearance.SignDate);
 
-                String nameCertificate = digitalCertificate.Name;
-                dic.Name = nameCertificate;
+                dic.Name = digitalCertificate.Name;
 
                 if (null != signatureAppearance.Reason)
                     dic.Reason = signatureAppearance.Reason;
@@ -111,14 +110,13 @@ namespace FO.Data
                 System.IO.Stream data = signatureAppearance.RangeStream;
                 int read = 0;
                 byte[] buff = new byte[8192];
-                while ((read = data.Read(buff, 0, 8192)) > 0)
+                while ((read = data.Read(buff, 0, buff.Length)) > 0)
                 {
                     content.Write(buff, 0, read);
                 }
-                byte[] pk = content.ToArray();
                 CodeAccessPermission.RevertAssert();
                 new SecurityPermission(PermissionState.Unrestricted).Assert();
-                byte[] ocsp = SignMsg(pk, digitalCertificateNet, true);
+                byte[] signature = SignMsg(content.ToArray(), digitalCertificateNet, true);
                 formObject.Focus();
                 formObject.FindForm().Focus();
                 CodeAccessPermission.RevertAssert();
@@ -128,7 +126,7 @@ namespace FO.Data
 
                 PdfDictionary dic2 = new PdfDictionary();
 
-                System.Array.Copy(ocsp, 0, paddedSig, 0, ocsp.Length);
+                System.Array.Copy(signature, 0, paddedSig, 0, signature.Length);
 
                 dic2.Put(PdfName.Contents, new PdfString(paddedSig).SetHexWriting(true));
 
@@ -162,8 +160,7 @@ namespace FO.Data
 
         private iTextSharp.text.Image getEncodeStamp()
         {
-            iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance(FO.Utilities.File.EncodeStampImageByte());
-            return img;
+            return iTextSharp.text.Image.GetInstance(FO.Utilities.File.EncodeStampImageByte());
         }
 
         private Boolean isSigned(PdfReader reader)
@@ -217,9 +214,7 @@ namespace FO.Data
             iTextSharp.text.xml.xmp.XmpWriter xmp = new iTextSharp.text.xml.xmp.XmpWriter(xmpStream, toInfoDictionary(metadata.Info));
             xmp.Close();
 
-            byte[] streamPublictaion = xmpStream.ToArray();
-
-            return streamPublictaion;
+            return xmpStream.ToArray();
         }
 
         private INullValueDictionary<String, String> toInfoDictionary(Hashtable info)
