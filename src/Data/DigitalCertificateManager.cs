@@ -33,10 +33,9 @@ namespace FO.Data
         public static X509Certificate[] GetCertificateChainByCertificate(X509Certificate2 certificate)
         {
             X509CertificateParser bouncyCertParser = new X509CertificateParser();
-            X509Certificate2 digitalCertificate = certificate;
             X509Certificate[] bouncyCertificateChain;
 
-            bouncyCertificateChain = new X509Certificate[] { bouncyCertParser.ReadCertificate(digitalCertificate.RawData) };
+            bouncyCertificateChain = new X509Certificate[] { bouncyCertParser.ReadCertificate(certificate.RawData) };
 
             return bouncyCertificateChain;
         }
