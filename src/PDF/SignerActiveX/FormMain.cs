@@ -156,7 +156,7 @@ namespace FO.PDF.SignerActiveX
         private void fillComboBoxes()
         {
             new StorePermission(PermissionState.Unrestricted).Assert();
-            System.Collections.Generic.List<FO.Utilities.Entities.DigitalCertificate> certificates = FactoryBusiness.GetDigitalCertificateBusiness().GetAllDigitalCertificates();
+            List<DigitalCertificate> certificates = FactoryBusiness.GetDigitalCertificateBusiness().GetAllDigitalCertificates();
 
             this.comboBoxCertificates.Items.Clear();
             if (certificates != null && certificates.Count > 0)
@@ -225,7 +225,7 @@ namespace FO.PDF.SignerActiveX
             catch (Exception exception)
             {
                 returnCode = 500;
-                errorMessage = "Error de sistema no controlado que indica: " + exception.Message.ToString();
+                errorMessage = "Error de sistema no controlado que indica: " + exception.Message;
             }
         }
 
